@@ -65,9 +65,8 @@ namespace ImageZoom
                 }
             }
             else System.IO.File.WriteAllText(licPath, firstDay.ToString());
-            // The encoding is only ordered within a year: across a new year the difference is
-            // about 1000, not the real number of days.
-            if(today > (firstDay + 30))   // Trial period of 30 days
+            // The stored value is turned back into a date, so the days are counted across a new year.
+            if((DateTime.Today - new DateTime(firstDay / 1000, 1, 1).AddDays(firstDay % 1000 - 1)).Days > 30)   // Trial period of 30 days
             {
                 throw new Exception("30-day trial period has expired. Please, purchase a license of ImageZoom Viewer .NET at www.vendor.example");
             }
