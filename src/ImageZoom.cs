@@ -949,6 +949,7 @@ namespace ImageZoom
 
         public void NavigateToPage(int page)
         {
+            this.currentPage = page;
             LoadPage(page);
             if (pages[page - 1] == null) return;
 

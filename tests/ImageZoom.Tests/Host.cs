@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using Viewer = ImageZoom.ImageZoom;
@@ -40,6 +41,24 @@ namespace ImageZoom.Tests
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(5);
+            }
+        }
+
+        // Calls one of the control's mouse handlers, as a mouse event does.
+        public void Mouse(string handler, MouseButtons button, int x, int y, int delta = 0)
+        {
+            typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(MouseEventArgs) }, null)
+                .Invoke(Zoom, new object[] { new MouseEventArgs(button, 1, x, y, delta) });
+            Pump(100);
+        }
+
+        // The colour the control paints at a point.
+        public Color Shown(int x, int y)
+        {
+            using (Bitmap b = new Bitmap(Zoom.Width, Zoom.Height))
+            {
+                Zoom.DrawToBitmap(b, new Rectangle(0, 0, b.Width, b.Height));
+                return b.GetPixel(x, y);
             }
         }
 
