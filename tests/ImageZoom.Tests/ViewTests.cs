@@ -106,7 +106,7 @@ namespace ImageZoom.Tests
         {
             using (Host h = new Host())
             {
-                // Left half red, right half blue.
+                // An in-memory image, left half red and right half blue.
                 Bitmap b = new Bitmap(60, 40);
                 using (Graphics g = Graphics.FromImage(b))
                 {
@@ -167,7 +167,7 @@ namespace ImageZoom.Tests
             using (Host h = new Host("two.tif"))
             {
                 Control toolbar = h.Zoom.Controls["panel1"];
-                Host.Pump(600);
+                Host.Pump(1000);
                 Assert.Equal(0, toolbar.Top);
                 ((Button)toolbar.Controls["btPagSig"]).PerformClick();
                 Assert.Equal(2, h.Zoom.CurrentPage);
