@@ -136,10 +136,10 @@ namespace ImageZoom
                         // Calculate {w},{h} times {factor} to get a factor preserving bitmap aspect
                         if (printFitPage)	// Fit entire page
                         {
-                            // Fit mode scales the longer side to the margin box even if that
-                            // enlarges the image. A 2000x1000 image on a 750-wide margin box
-                            // becomes 750x375.
-                            if (w > h)
+                            // Fit mode scales the image to the side of the margin box that it
+                            // meets first, by comparing the aspect ratios, even if that enlarges
+                            // the image. A 2000x1000 image on a 750-wide margin box becomes 750x375.
+                            if (w / h > (float)e.MarginBounds.Width / e.MarginBounds.Height)
                             {
                                 h = (h * e.MarginBounds.Width / w);
                                 w = e.MarginBounds.Width;
@@ -152,10 +152,11 @@ namespace ImageZoom
                         }
                         else
                         {
-                            // Centred mode only shrinks. An image that already fits prints at its
-                            // pixel size, in printer units of hundredths of an inch, centred in
-                            // the margins.
-                            if (w > h)
+                            // Centred mode only shrinks: an image larger than the margin box is
+                            // scaled to the side of the box that it meets first. An image that
+                            // already fits prints at its pixel size, in printer units of
+                            // hundredths of an inch, centred in the margins.
+                            if (w / h > (float)e.MarginBounds.Width / e.MarginBounds.Height)
                             {
                                 if (w > e.MarginBounds.Width)
                                 {

@@ -68,7 +68,7 @@ namespace ImageZoom.Tests
             using (Host h = new Host("two.tif"))
             {
                 Rectangle m;
-                // Print fit from the toolbar, all pages: the longer side fills the margin box.
+                // Print fit from the toolbar, all pages: each page fills the margin box's width or height.
                 ((Button)h.Zoom.Controls["panel1"].Controls["btPrint"]).PerformClick();
                 Control options = h.Zoom.Controls["panelPrint"];
                 Bitmap[] fit = Preview(((Button)options.Controls["btPrintFit"]).PerformClick, out m);
@@ -80,6 +80,17 @@ namespace ImageZoom.Tests
                 Bitmap[] centred = Preview(() => h.Zoom.PrintPage(2, 2, false), out m);
                 Assert.Single(centred);
                 AssertPrinted(m.X + m.Width / 2f - 15, m.Y + m.Height / 2f - 25, 30, 50, centred[0]);
+                // A portrait page wider than the margin box's aspect meets its width first, fit or
+                // centred, and so stays inside the margins.
+                Bitmap wide = new Bitmap(m.Width + 50, m.Width + 100);
+                using (Graphics g = Graphics.FromImage(wide)) g.Clear(Color.Blue);
+                h.Zoom.LoadImage(wide);
+                float wh = m.Width * (m.Width + 100f) / (m.Width + 50f);
+                foreach (bool fitPage in new[] { true, false })
+                {
+                    Bitmap printed = Preview(() => h.Zoom.PrintPage(1, 1, fitPage), out m)[0];
+                    AssertPrinted(m.X, m.Y + (m.Height - wh) / 2, m.Width, wh, printed);
+                }
             }
         }
     }
