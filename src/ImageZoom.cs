@@ -467,16 +467,22 @@ namespace ImageZoom
                         dlg.EndInvoke(lo);
                         dlg = null;
                         p2i = null;
-                        // The stream is closed and the temp file deleted only after the Bitmap has
-                        // been built. setImage then copies the pixels, so b can be disposed and no
-                        // handle to the deleted file remains.
+                        // A Bitmap may read its stream for as long as it is in use, so the stream
+                        // is closed and the temp file deleted only after setImage has copied the
+                        // pixels and b is disposed, and also when the file does not decode.
                         System.IO.FileStream fs = new System.IO.FileStream(tempPath, System.IO.FileMode.Open);
-                        Bitmap b = new Bitmap(fs);
-                        fs.Close();
-                        System.IO.File.Delete(tempPath);
-                        setImage(b, page);
-                        b.Dispose();
-                        b = null;
+                        try
+                        {
+                            Bitmap b = new Bitmap(fs);
+                            setImage(b, page);
+                            b.Dispose();
+                            b = null;
+                        }
+                        finally
+                        {
+                            fs.Close();
+                            System.IO.File.Delete(tempPath);
+                        }
                     }
                     else if (imageFormat == "TIF")
                     {
