@@ -913,14 +913,14 @@ namespace ImageZoom
                                     // less tall.
                                     if (this.imageFileName != "internal" && h > 100)
                                     {
-                                        e.Graphics.FillRectangle(new SolidBrush(Color.Gray),
+                                        e.Graphics.FillRectangle(Brushes.Gray,
                                                      new Rectangle(new Point(destRect.Right + 1, (int)(destRect.Top + 5.0f * zoomFactor)), new Size((int)(5.0f * zoomFactor) + 3, destRect.Height + 3)));
 
-                                        e.Graphics.FillRectangle(new SolidBrush(Color.Gray),
+                                        e.Graphics.FillRectangle(Brushes.Gray,
                                                      new Rectangle(new Point((int)(destRect.Left + 5.0f * zoomFactor), destRect.Bottom + 1), new Size(destRect.Width + 3, (int)(5.0f * zoomFactor) + 3)));
 
                                         destRect.Inflate(1, 1);
-                                        e.Graphics.DrawRectangle(new Pen(Color.Black), destRect);
+                                        e.Graphics.DrawRectangle(Pens.Black, destRect);
 
                                         // Draw page number
                                         if (i == currentPage - 1)
@@ -930,14 +930,17 @@ namespace ImageZoom
                                             destRect.Offset(10, destRect.Height + 10);
                                             destRect.Height = 3;
                                             destRect.Width -= 20;
-                                            e.Graphics.FillRectangle(new SolidBrush(Color.Blue), destRect);
+                                            e.Graphics.FillRectangle(Brushes.Blue, destRect);
                                             destRect = new Rectangle(new Point(destRect.X - 50, destRect.Y), new Size(destRect.Width + 100, 20));
-                                            System.Drawing.StringFormat sF = new StringFormat();
+                                            using (System.Drawing.StringFormat sF = new StringFormat())
+                                            using (Font font = new Font("Calibri", 8))
+                                            {
                                             sF.Alignment = StringAlignment.Center;
                                             sF.LineAlignment = StringAlignment.Center;
                                             sF.FormatFlags = StringFormatFlags.NoWrap;
-                                            e.Graphics.DrawString(currentPage.ToString() + "/" + maxPages.ToString(), new Font("Calibri", 8),
-                                                new SolidBrush(Color.Black), destRect, sF);
+                                            e.Graphics.DrawString(currentPage.ToString() + "/" + maxPages.ToString(), font,
+                                                Brushes.Black, destRect, sF);
+                                            }
                                             }
                                         }
                                     }
@@ -1187,6 +1190,7 @@ namespace ImageZoom
                 g.RotateTransform(pages[page].rotationAngle);
                 g.TranslateTransform(-(w + dw * 2) / 2f, -(h + dh * 2) / 2f);
                 g.DrawImage(pages[page].img, new Rectangle(dw, dh, w, h));
+                g.Dispose();
             }
             System.GC.Collect();
         }
