@@ -678,8 +678,8 @@ namespace ImageZoom
                     // 1000x800 image in a 500x500 control gives 0.5 and an interval of 0.05.
                     zoomInterval = pages[currentPage - 1].img.Width > pages[currentPage - 1].img.Height &&  // Landscape
                                  !(((float)pages[currentPage - 1].img.Height * this.Width / pages[currentPage - 1].img.Width) > this.Height)
-                                 ? ((float)this.Width / (float)pages[currentPage - 1].img.Width)
-                                 : ((float)this.Height / (float)pages[currentPage - 1].img.Height);
+                                 ? ((float)this.Width / pages[currentPage - 1].img.Width)
+                                 : ((float)this.Height / pages[currentPage - 1].img.Height);
 
                     this.targetZoomFactor = zoomStart = zoomInterval; zoomInterval = zoomInterval / 10.0f;
                 }
@@ -730,8 +730,8 @@ namespace ImageZoom
                     Rectangle d = this.pages[i].destRect;
                     if (d.Contains(x, y))
                     {
-                        int cx = (int)(x - d.X);
-                        int cy = (int)(y - d.Y);
+                        int cx = x - d.X;
+                        int cy = y - d.Y;
                         // Dividing by zoom maps the click to pixels of the drawn bitmap. For
                         // rotated pages that is the padded rotated bitmap, not the source.
                         bitmapX = (int)(cx / zoomFactor);
@@ -782,8 +782,8 @@ namespace ImageZoom
                 // double-click during a drag does not stack offsets.
                 if (Math.Abs(targetCanvasX - canvasX) < 2)
                 {
-                    targetCanvasX = targetCanvasX + ((int)this.Width / 2 - e.X) / zoomFactor;
-                    targetCanvasY = targetCanvasY + ((int)this.Height / 2 - e.Y) / zoomFactor;
+                    targetCanvasX = targetCanvasX + (this.Width / 2 - e.X) / zoomFactor;
+                    targetCanvasY = targetCanvasY + (this.Height / 2 - e.Y) / zoomFactor;
                 }
                 // Below the fit zoom, a double-click returns to it. Otherwise it zooms in by 7
                 // intervals (70% of the fit zoom).
@@ -889,9 +889,9 @@ namespace ImageZoom
                         }
 
                         // Destination rectangle for the image
-                        int x = (this.Width / 2 + (int)(canvasX * zoomFactor)) - (int)((float)(w * zoomFactor) / 2.0f)+ (int)(pages[i].X * zoomFactor);
-                        int y = (this.Height / 2 + (int)(canvasY * zoomFactor)) - (int)((float)(h * zoomFactor) / 2.0f);
-                        destRect = new Rectangle(x, y, (int)((float)w * zoomFactor), (int)((float)h * zoomFactor));
+                        int x = (this.Width / 2 + (int)(canvasX * zoomFactor)) - (int)(w * zoomFactor / 2.0f)+ (int)(pages[i].X * zoomFactor);
+                        int y = (this.Height / 2 + (int)(canvasY * zoomFactor)) - (int)(h * zoomFactor / 2.0f);
+                        destRect = new Rectangle(x, y, (int)(w * zoomFactor), (int)(h * zoomFactor));
                         // The destination rectangle is stored so mouseToBitmap can hit-test clicks
                         // against the last painted frame.
                         pages[i].destRect = destRect;
@@ -969,8 +969,8 @@ namespace ImageZoom
             // Fit the page in the control
             zoomInterval = (pages[page - 1].targetImgWidth > pages[page - 1].targetImgHeight &&  // Landscape
                          !(((float)pages[page - 1].targetImgHeight * this.Width / pages[page - 1].targetImgWidth) > this.Height))
-                         ? ((float)this.Width / (float)pages[page - 1].targetImgWidth)
-                         : ((float)this.Height / (float)pages[page - 1].targetImgHeight);
+                         ? ((float)this.Width / pages[page - 1].targetImgWidth)
+                         : ((float)this.Height / pages[page - 1].targetImgHeight);
 
             zoomStart = zoomInterval; zoomInterval = zoomInterval / 10.0f;
             {
