@@ -176,11 +176,8 @@ namespace ImageZoom
                         }
                         x = (e.MarginBounds.X + e.MarginBounds.Width / 2) - w / 2.0f;
                         y = (e.MarginBounds.Y + e.MarginBounds.Height / 2) - h/2.0f;
-						RectangleF rd, rs;
-						rd = new RectangleF(x, y, w, h);
-						rs = new RectangleF(0,0,img.Width, img.Height);
                         e.Graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
-						e.Graphics.DrawImage(img, rd, rs, GraphicsUnit.Pixel);
+						e.Graphics.DrawImage(img, new RectangleF(x, y, w, h), new RectangleF(0, 0, img.Width, img.Height), GraphicsUnit.Pixel);
                     }
                 }
             }
@@ -341,12 +338,11 @@ namespace ImageZoom
         // Moves the floating panel up and down
         private void TimerPanelEventProcessor(Object myObject, EventArgs myEventArgs)
         {
-            int dest = innerMargin ;
             if (this.popUpPanel) 
             {
                 // The toolbar slides one pixel per 10 ms tick, down to innerMargin, or up until
                 // only the border width stays visible.
-                if (panel1.Top < dest) 
+                if (panel1.Top < innerMargin) 
                 {
                     panel1.Top += 1;
                 }
@@ -614,9 +610,7 @@ namespace ImageZoom
             }
             else
             {
-                byte[] img;
-                img = System.IO.File.ReadAllBytes(this.imageFileName);
-                System.IO.MemoryStream ms = new System.IO.MemoryStream(img);
+                System.IO.MemoryStream ms = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(this.imageFileName));
                 // Reading the bytes through a MemoryStream, instead of opening the file, keeps the
                 // file unlocked while the Bitmap is in use.
                 LoadImage(new Bitmap(ms));
@@ -998,8 +992,7 @@ namespace ImageZoom
 
             if (DialogResult.OK == result)
             {
-                PrintRange pr = this.pd.PrinterSettings.PrintRange;
-                switch (pr)
+                switch (this.pd.PrinterSettings.PrintRange)
                 {
 
                     case PrintRange.AllPages:
