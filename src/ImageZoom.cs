@@ -40,7 +40,7 @@ namespace ImageZoom
         private bool dragging;
         private bool mouseDown;
         private bool loading;
-        private Bitmap tiffImage;
+        private Bitmap sourceImage;
         private bool quickZoom;
         private bool quickRotate;
         private bool quickScroll;
@@ -485,12 +485,12 @@ namespace ImageZoom
                         // Single-frame formats go through the same setImage path with the whole
                         // image. TIFFs must select the frame first, because setImage draws
                         // whatever frame is active.
-                        this.tiffImage.SelectActiveFrame(System.Drawing.Imaging.FrameDimension.Page, page - 1);
-                        setImage(this.tiffImage, page);
+                        this.sourceImage.SelectActiveFrame(System.Drawing.Imaging.FrameDimension.Page, page - 1);
+                        setImage(this.sourceImage, page);
                     }
                     else // normal image
                     {
-                        setImage(this.tiffImage, page);
+                        setImage(this.sourceImage, page);
                     }
                 }
                 else Invalidate();
@@ -559,7 +559,7 @@ namespace ImageZoom
             // layout and painting work before any real page has been decoded.
             this.maxPages = img.GetFrameCount(System.Drawing.Imaging.FrameDimension.Page);
             this.imageFormat = GetImageFormat(img);
-            this.tiffImage = (System.Drawing.Bitmap)img;
+            this.sourceImage = (System.Drawing.Bitmap)img;
             // The "internal" marker is cleared so that, once a real image arrives, the paint and
             // shadow checks treat it as a document.
             if (this.imageFileName == "internal") this.imageFileName = "";
@@ -602,7 +602,7 @@ namespace ImageZoom
             Invalidate();
             Application.DoEvents();
             this.imageFileName = path;
-            this.tiffImage = null;
+            this.sourceImage = null;
             if (isPDF)
             {
                 p2i = new Pdf2ImageConverter(path);
