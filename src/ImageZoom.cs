@@ -455,12 +455,12 @@ namespace ImageZoom
                         // The PDF page is rendered to a temp PNG on a thread-pool thread through
                         // the delegate's BeginInvoke. This thread busy-waits while pumping
                         // messages, so painting and animation go on during the render.
-                        IAsyncResult lo = dlg.BeginInvoke(tempPath, page, page, this.RasterResolution, Pdf2ImageFormat.PNG, null, null);
-                        while (!lo.IsCompleted)
+                        IAsyncResult asyncResult = dlg.BeginInvoke(tempPath, page, page, this.RasterResolution, Pdf2ImageFormat.PNG, null, null);
+                        while (!asyncResult.IsCompleted)
                         {
                             Application.DoEvents();
                         }
-                        dlg.EndInvoke(lo);
+                        dlg.EndInvoke(asyncResult);
                         dlg = null;
                         p2i = null;
                         // A Bitmap may read its stream for as long as it is in use, so the stream
@@ -1095,8 +1095,8 @@ namespace ImageZoom
             // The width and height swap for any remainder other than 0 or ±180, so a page turned
             // 90 or 270 degrees lays out with its sides exchanged. The C# % operator keeps the
             // sign, so -90 and 270 are both treated as quarter turns.
-            int tri = (int)(pages[page].targetRotationAngle % 360);
-            if (tri != -180 && tri != 0 && tri != 180)
+            int targetAngle = (int)(pages[page].targetRotationAngle % 360);
+            if (targetAngle != -180 && targetAngle != 0 && targetAngle != 180)
             {
                 pages[page].targetImgHeight = pages[page].img.Width;
                 pages[page].targetImgWidth = pages[page].img.Height;
@@ -1265,11 +1265,11 @@ namespace ImageZoom
         // Image reset
         private void btReset_Click(object sender, EventArgs e)
         {
-            float zooma = this.targetZoomFactor;
+            float previousZoom = this.targetZoomFactor;
             this.ZoomToCurrentPage();
             // Reset switches between the full fit and a slightly smaller view (80% of the fit
             // zoom).
-            if (zooma == zoomStart) // Already zoomed to fit
+            if (previousZoom == zoomStart) // Already zoomed to fit
             {
                 this.targetZoomFactor = zoomStart - zoomInterval * 2;
             }
@@ -1390,11 +1390,11 @@ namespace ImageZoom
             togglePrintingOptions(!this.btPrintConfig.Visible);
         }
         // Toggles printing options panel
-        private void togglePrintingOptions(bool va)
+        private void togglePrintingOptions(bool visible)
         {
             int leftPos = panel1.Left - 2;
             panelPrint.Location = new Point(leftPos + btPrint.Left, btPrint.Top + btPrint.Height + 3);
-            panelPrint.Visible = va;
+            panelPrint.Visible = visible;
         }
 
         // Print Config
