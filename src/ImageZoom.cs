@@ -131,15 +131,18 @@ namespace ImageZoom
                     Bitmap img = (Bitmap)pages[printCurrentPage - 1].img;
                     w = img.Width;
                     h = img.Height;
+                    // Both modes scale to the side of the margin box that the page meets first:
+                    // its width when the page's aspect is wider than the box's, else its height.
+                    bool widerThanMargins = w / h > (float)e.MarginBounds.Width / e.MarginBounds.Height;
                     // {img} is the page image to print.
                     {
                         // Calculate {w},{h} times {factor} to get a factor preserving bitmap aspect
                         if (printFitPage)	// Fit entire page
                         {
                             // Fit mode scales the image to the side of the margin box that it
-                            // meets first, by comparing the aspect ratios, even if that enlarges
-                            // the image. A 2000x1000 image on a 750-wide margin box becomes 750x375.
-                            if (w / h > (float)e.MarginBounds.Width / e.MarginBounds.Height)
+                            // meets first even if that enlarges the image. A 2000x1000 image on a
+                            // 750-wide margin box becomes 750x375.
+                            if (widerThanMargins)
                             {
                                 h = (h * e.MarginBounds.Width / w);
                                 w = e.MarginBounds.Width;
@@ -156,7 +159,7 @@ namespace ImageZoom
                             // scaled to the side of the box that it meets first. An image that
                             // already fits prints at its pixel size, in printer units of
                             // hundredths of an inch, centred in the margins.
-                            if (w / h > (float)e.MarginBounds.Width / e.MarginBounds.Height)
+                            if (widerThanMargins)
                             {
                                 if (w > e.MarginBounds.Width)
                                 {
